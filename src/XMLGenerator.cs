@@ -613,9 +613,9 @@ namespace gamelist
         // パスの先頭にピリオドとスラッシュを付与して、デリミタ記号をスラッシュに置き換える。
         private String modifyPath(String path, String dir)
         {
-            // The scan root plus a backslash is removed and separators become forward slashes:
-            // "C:\roms\a\b.zip" under "C:\roms" becomes "./a/b.zip".
-            return (@"./" + path.Replace(dir + @"\", @"")).Replace(@"\", @"/");
+            // The scan root plus the directory separator is removed and separators become forward
+            // slashes: "C:\roms\a\b.zip" under "C:\roms", or "/roms/a/b.zip" under "/roms", becomes "./a/b.zip".
+            return (@"./" + path.Replace(dir + Path.DirectorySeparatorChar, @"")).Replace(@"\", @"/");
         }
     }
 }

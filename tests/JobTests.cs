@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using Xunit;
+
+namespace gamelist.Tests
+{
+    public class JobTests : IDisposable
+    {
+        // CRC32("123456789") と CRC32("The quick brown fox jumps over the lazy dog") の既知の値
+        private const string Content1 = "123456789", Crc1 = "CBF43926";
+        private const string Content2 = "The quick brown fox jumps over the lazy dog", Crc2 = "414FA339";
+
+        private readonly string root = Path.Combine(Path.GetTempPath(), "gamelist_test_" + Guid.NewGuid().ToString("N"));
+        private readonly string romDir;
+        private readonly string gamelistPath;
+        private readonly List<string> messages = new List<string>();
+
+        public JobTests()
+        {
+            romDir = Path.Combine(root, "roms");
+            Directory.CreateDirectory(romDir);
+            gamelistPath = Path.Combine(root, "gamelist.xml");
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(root, true);
+        }
+
+        internal static void writeZip(string zipPath, params string[] nameAndContents)
+        {
+            using (var archive = ZipFile.Open(zipPath, ZipArchiveMode.Create))
+            {
+                for (int i = 0; i < nameAndContents.Length; i += 2)
+                {
+                    using (var writer = new StreamWriter(archive.CreateEntry(nameAndContents[i]).Open()))
+                    {
+                        writer.Write(nameAndContents[i + 1]);
+                    }
+                }
+            }
+        }
+
+        private (XMLGenerator generator, (int crcMatchCount, int nameMatchCount) count) run(tensai_form.RunOption option)
+        {
+            option.rom_dir = romDir;
+            option.gamelist_xml_path = gamelistPath;
+            option.dat_path = option.dat_path ?? "";
+            option.csv_path = option.csv_path ?? "";
+            option.delimiter = ",";
+            option.rom_ext = option.rom_ext ?? "";
+            option.prefix = "";
+            option.suffix = "";
+            var worker = new BackgroundWorker { WorkerReportsProgress = true };
+            worker.ProgressChanged += (s, e) => { if (e.UserState != null) messages.Add((string)e.UserState); };
+            return tensai_form.replace(worker, option);
+        }
+
+        private string nameOf(string path)
+        {
+            var doc = new XmlDocument();
+            doc.Load(gamelistPath);
+            return doc.SelectSingleNode("/gameList/game[path='" + path + "']/name")?.InnerText;
+        }
+
+        [Fact]
+        public void CrcJobReplacesExistingGameAndAppendsNewOne()
+        {
+            File.WriteAllText(Path.Combine(romDir, "Alpha.nes"), Content1);
+            writeZip(Path.Combine(romDir, "Beta.zip"), "Beta.nes", Content2);
+            string datPath = Path.Combine(root, "db.xml");
+            File.WriteAllText(datPath, "<dat><configuration><canOpen><extension>.nes</extension></canOpen></configuration>"
+                + "<game><title>アルファ</title><files>" + Crc1 + "</files></game>"
+                + "<game><title>ベータ</title><files>" + Crc2.ToLower() + "</files></game></dat>");
+            string old = "<?xml version=\"1.0\"?>\n<gameList>\n\t<game>\n\t\t<path>./Alpha.nes</path>\n\t\t<name>old</name>\n\t</game>\n</gameList>\n";
+            File.WriteAllText(gamelistPath, old);
+
+            var result = run(new tensai_form.RunOption { dat_path = datPath });
+
+            Assert.Equal((2, 0), result.count);
+            Assert.Equal("アルファ", nameOf("./Alpha.nes"));
+            Assert.Equal("ベータ", nameOf("./Beta.zip"));
+            Assert.Equal(2, new XmlDocument { InnerXml = File.ReadAllText(gamelistPath) }.GetElementsByTagName("game").Count);
+            Assert.Equal(old, File.ReadAllText(Path.ChangeExtension(gamelistPath, ".bak")));
+            Assert.Contains("\"Beta\",\"ベータ\"", result.generator.replace_detail_result);
+
+            // 2回目の保存でも目印のコメントは1つだけ
+            string first = File.ReadAllText(gamelistPath);
+            run(new tensai_form.RunOption { dat_path = datPath });
+            Assert.Equal(first, File.ReadAllText(Path.ChangeExtension(gamelistPath, ".bak")));
+            Assert.Single(File.ReadAllLines(gamelistPath), l => l.Contains("edited by gamelist-replacer"));
+        }
+
+        [Fact]
+        public void NameListJobCreatesGamelist()
+        {
+            File.WriteAllText(Path.Combine(romDir, "GammaQuest (Japan).nes"), Content1);
+            string csvPath = Path.Combine(root, "names.csv");
+            File.WriteAllText(csvPath, "Gamma Quest,ガンマクエスト\n", Encoding.UTF8);
+
+            var result = run(new tensai_form.RunOption { csv_path = csvPath, rom_ext = ".nes", isFileConversionOnly = true, isParenthesesDelete = true });
+
+            Assert.Equal((0, 1), result.count);
+            Assert.Equal("ガンマクエスト", nameOf("./GammaQuest (Japan).nes"));
+            Assert.False(File.Exists(Path.ChangeExtension(gamelistPath, ".bak")));
+        }
+
+        [Fact]
+        public void ZipWithTwoRomsIsReportedAndLeftOut()
+        {
+            writeZip(Path.Combine(romDir, "Two.zip"), "a.nes", Content1, "b.nes", Content2);
+
+            var result = run(new tensai_form.RunOption { rom_ext = "nes" });
+
+            Assert.Equal((0, 0), result.count);
+            Assert.Contains(messages, m => m.StartsWith("SKIP:") && m.Contains("Two.zip"));
+            Assert.Null(nameOf("./Two.zip"));
+            Assert.DoesNotContain("Two", result.generator.replace_result);
+        }
+    }
+}
