@@ -62,11 +62,16 @@ namespace gamelist.Tests
             return tensai_form.replace(worker, option);
         }
 
-        private string nameOf(string path)
+        private XmlDocument loadGamelist()
         {
             var doc = new XmlDocument();
             doc.Load(gamelistPath);
-            return doc.SelectSingleNode("/gameList/game[path='" + path + "']/name")?.InnerText;
+            return doc;
+        }
+
+        private string nameOf(string path)
+        {
+            return loadGamelist().SelectSingleNode("/gameList/game[path='" + path + "']/name")?.InnerText;
         }
 
         [Fact]
@@ -86,7 +91,7 @@ namespace gamelist.Tests
             Assert.Equal((2, 0), result.count);
             Assert.Equal("アルファ", nameOf("./Alpha.nes"));
             Assert.Equal("ベータ", nameOf("./Beta.zip"));
-            Assert.Equal(2, new XmlDocument { InnerXml = File.ReadAllText(gamelistPath) }.GetElementsByTagName("game").Count);
+            Assert.Equal(2, loadGamelist().GetElementsByTagName("game").Count);
             Assert.Equal(old, File.ReadAllText(Path.ChangeExtension(gamelistPath, ".bak")));
             Assert.Contains("\"Beta\",\"ベータ\"", result.generator.replace_detail_result);
 
