@@ -13,8 +13,9 @@ namespace gamelist {
                 new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
 
             int linecount = 0;
+            TextFieldParser parser = null;
             try{
-                var parser = new TextFieldParser(csv_path);
+                parser = new TextFieldParser(csv_path);
                 parser.Delimiters = new string[] { delimiter };
 
                 // Expected field count depends on the delimiter: a comma means two fields, any
@@ -40,6 +41,8 @@ namespace gamelist {
                 // Any failure, including a missing file, is rethrown with the count of rows read
                 // so far.
                 throw new Exception(e.Message + "line:" + linecount.ToString());
+            } finally {
+                parser?.Close();
             }
 
 

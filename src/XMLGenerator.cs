@@ -132,9 +132,7 @@ namespace gamelist
                     // game.xmlに既存ゲーム情報がない場合は、パス情報を追加した上で、タイトルを置換する。
                     if (element == null)
                     {
-                        // New entries get only path and name; no sortname is written for them even
-                        // when sorting is requested, though the count still advances.
-                        insertGame(pair.Key, replaceTitle);
+                        insertGame(pair.Key, replaceTitle, sortname);
                     }
                     // game.xmlに既存ゲーム情報がある場合は、タイトルを上書き
                     else
@@ -160,7 +158,7 @@ namespace gamelist
                     // game.xmlに既存ゲーム情報がない場合は、パス情報を追加した上で、タイトルを置換する。
                     if (element == null)
                     {
-                        insertGame(pair.Key, replaceTitle);
+                        insertGame(pair.Key, replaceTitle, sortname);
                     }
                     // game.xmlに既存ゲーム情報がある場合は、タイトルを上書き
                     else
@@ -251,7 +249,7 @@ namespace gamelist
         /// <summary>
         /// ゲーム情報をXMLドキュメントの末尾に挿入する
         /// </summary>
-        private bool insertGame(String path, String name)
+        private bool insertGame(String path, String name, string sortname = null)
         {
             // The root is looked up by its child name of the document, so a gameList element that
             // is not the document element is not found and another root is appended.
@@ -275,15 +273,19 @@ namespace gamelist
 
             node.AppendChild(gameElement);
 
+            // sortnameの指定がある場合は追加する
+            if (sortname != null)
+            {
+                overwriteNameValue(gameElement, name, sortname);
+            }
+
             return true;
         }
 
         private bool overwriteValue(XmlElement element, Dictionary<string, string> gameInfo, Dictionary<string, string> replaceNameValue, string suffix = "")
         {
             bool ret = false;
-            // Every child is cast to XmlElement, so a comment or text node directly under a game
-            // element throws an InvalidCastException.
-            foreach (XmlElement childElement in element.ChildNodes)
+            foreach (XmlNode childElement in element.ChildNodes)
             {
                 foreach (KeyValuePair<string, string> pair in replaceNameValue)
                 {
@@ -325,7 +327,7 @@ namespace gamelist
                 }
             }
 
-            foreach (XmlElement childElement in element.ChildNodes)
+            foreach (XmlNode childElement in element.ChildNodes)
             {
                 if (childElement.Name == "name")
                 {
@@ -351,7 +353,7 @@ namespace gamelist
             XmlNodeList xmlNodeList = doc.GetElementsByTagName("game");
             foreach (XmlElement xmlElement in xmlNodeList)
             {
-                foreach (XmlElement childElement in xmlElement.ChildNodes)
+                foreach (XmlNode childElement in xmlElement.ChildNodes)
                 {
                     if (childElement.Name == "path")
                     {
@@ -614,8 +616,8 @@ namespace gamelist
         private String modifyPath(String path, String dir)
         {
             // The scan root plus the directory separator is removed and separators become forward
-            // slashes: "C:\roms\a\b.zip" under "C:\roms", or "/roms/a/b.zip" under "/roms", becomes "./a/b.zip".
-            return (@"./" + path.Replace(dir + Path.DirectorySeparatorChar, @"")).Replace(@"\", @"/");
+            // slashes: "C:\roms\a\b.zip" under "C:\roms" or "C:\roms\", or "/roms/a/b.zip" under "/roms", becomes "./a/b.zip".
+            return (@"./" + path.Substring(dir.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar).Length + 1)).Replace(@"\", @"/");
         }
     }
 }

@@ -20,14 +20,21 @@ namespace gamelist
 
                     while ((bytesRead = fileStream.Read(buffer, 0, 4096)) > 0)
                     {
-                        // Headers are found by scanning for the signature byte by byte, so a
-                        // header split across two 4096-byte reads is missed, and field reads near
-                        // the buffer end can run past it and fall into the null return.
+                        // Headers are found by scanning for the signature byte by byte. A
+                        // signature in the last three bytes, or a header whose fields or name run
+                        // past the bytes read, is scanned again by the next read from its start.
+                        int resume = bytesRead - 3;
                         for (int i = 0; i < bytesRead - 3; i++)
                         {
                             // 局所ファイルヘッダの署名 "PK\x03\x04" を検出
                             if (BitConverter.ToInt32(buffer, i) == 0x04034b50)
                             {
+                                if (i > 0 && (i + 30 > bytesRead || i + 30 + BitConverter.ToInt16(buffer, i + 26) > bytesRead))
+                                {
+                                    resume = i;
+                                    break;
+                                }
+
                                 // Name and extra-field lengths sit at offsets 26 and 28 of the
                                 // local header, and the stored CRC at offset 14, all
                                 // little-endian.
@@ -40,6 +47,11 @@ namespace gamelist
 
                                 if (currentFileName == targetFileName)
                                 {
+                                    // データ記述子を使う書き込み（汎用フラグのビット3）では、ヘッダのCRCは0なので取得できない
+                                    if ((BitConverter.ToInt16(buffer, i + 6) & 8) != 0)
+                                    {
+                                        return null;
+                                    }
                                     uint crc32 = BitConverter.ToUInt32(buffer, i + 14);
                                     return crc32.ToString("X8"); // 16進数文字列で返す
                                 }
@@ -47,6 +59,10 @@ namespace gamelist
                                 // ヘッダをスキップして次のファイルへ
                                 i += 30 + fileNameLength + extraFieldLength - 1;
                             }
+                        }
+                        if (bytesRead == buffer.Length)
+                        {
+                            fileStream.Position -= bytesRead - resume;
                         }
                     }
                 }

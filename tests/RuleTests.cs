@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace gamelist.Tests
@@ -64,10 +65,19 @@ namespace gamelist.Tests
             try
             {
                 string zip = Path.Combine(dir, "a.zip");
-                JobTests.writeZip(zip, "a.nes", "The quick brown fox jumps over the lazy dog");
+                JobTests.writeZip(zip, false, "a.nes", "The quick brown fox jumps over the lazy dog");
                 ZipHelper.ExtractFileToDirectory(zip, "a.nes", dir);
                 Assert.Equal("414FA339", crc32.getCRC(Path.Combine(dir, "a.nes")));
                 Assert.Equal("414FA339", ZipHelper.GetCrc32FromZipHeader(zip, "a.nes"));
+
+                // 先頭にデータの付いたZIPで、ヘッダが4096バイトの読み込みの境目にかかる場合（ヘッダの途中、署名の途中）
+                byte[] bytes = File.ReadAllBytes(zip);
+                foreach (int prefix in new[] { 4090, 4094 })
+                {
+                    string prefixed = Path.Combine(dir, prefix + ".zip");
+                    File.WriteAllBytes(prefixed, new byte[prefix].Concat(bytes).ToArray());
+                    Assert.Equal("414FA339", ZipHelper.GetCrc32FromZipHeader(prefixed, "a.nes"));
+                }
             }
             finally
             {
