@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using System.Text;
 using System.Xml;
 using System.IO.Compression;
 using System.IO;
@@ -416,7 +414,7 @@ namespace gamelist
                     gameinfo_map.Add(files, elementts);
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 throw new Exception("XML 読み込み中にエラーが発生しました");
             }
