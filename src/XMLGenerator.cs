@@ -101,11 +101,9 @@ namespace gamelist
 
             foreach (KeyValuePair<String, String> pair in sortedGamepathMap)
             {
-                XmlElement element;
-
                 // Only the first game element whose path child equals the key exactly is matched;
                 // a relative path written differently in the list is treated as absent.
-                element = searchGame(doc, pair.Key);
+                XmlElement element = searchGame(doc, pair.Key);
 
                 string game_name = Path.GetFileNameWithoutExtension(pair.Key);
                 string game_name_suffix = "";
@@ -229,7 +227,7 @@ namespace gamelist
 
             // インデント一段分の文字数
             xmlTextWriter.Indentation = 1;
-            xmlTextWriter.IndentChar = (char)9;// 無変換のタブの値
+            xmlTextWriter.IndentChar = '\t';
 
             // XmlDocumentの内容を、XmlTextWriterに書き込む。
             xmlDocument.WriteContentTo(xmlTextWriter);
@@ -524,8 +522,6 @@ namespace gamelist
             foreach (var path in paths)
             {
                 var romFilePath = path;
-
-                var finfo = new FileInfo(romFilePath);
 
                 // テンポラリファイルすべて削除
                 var allFileInfoList = Directory.EnumerateFiles(tempFolder, "*", System.IO.SearchOption.AllDirectories).ToList();

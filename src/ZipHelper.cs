@@ -18,7 +18,7 @@ namespace gamelist
                     var buffer = new byte[4096];
                     int bytesRead;
 
-                    while ((bytesRead = fileStream.Read(buffer, 0, 4096)) > 0)
+                    while ((bytesRead = fileStream.Read(buffer, 0, buffer.Length)) > 0)
                     {
                         // Headers are found by scanning for the signature byte by byte. A
                         // signature in the last three bytes, or a header whose fields or name run
