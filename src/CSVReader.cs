@@ -25,13 +25,13 @@ namespace gamelist {
                     linecount++;
                     var tempmap = new Dictionary<string, string>();
 
-                    string[] lines = parser.ReadFields();
+                    string[] fields = parser.ReadFields();
 
-                    if(lines.Length == length) {
-                        string id = BusinessLogic.compress(lines[0]);
+                    if(fields.Length == length) {
+                        string id = BusinessLogic.compress(fields[0]);
 
-                        tempmap.Add("title", lines[1]);
-                        tempmap.Add("title_zenkaku", Microsoft.VisualBasic.Strings.StrConv(lines[1], Microsoft.VisualBasic.VbStrConv.Wide, 0));
+                        tempmap.Add("title", fields[1]);
+                        tempmap.Add("title_zenkaku", Microsoft.VisualBasic.Strings.StrConv(fields[1], Microsoft.VisualBasic.VbStrConv.Wide, 0));
                         // Add throws on a duplicate id, compared ignoring case after compress, so
                         // one repeated game aborts the whole read.
                         okadb.Add(id, tempmap);

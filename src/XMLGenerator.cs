@@ -53,16 +53,16 @@ namespace gamelist
         {
             if (isCheckZenkaku)
             {
-                Dictionary<string, string> replaceNameValue2 = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                Dictionary<string, string> zenkakuNameValue = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 foreach (KeyValuePair<string, string> pair in replaceNameValue)
                 {
                     if (pair.Value == "name")
                     {
-                        replaceNameValue2.Add("title_zenkaku", pair.Value);
+                        zenkakuNameValue.Add("title_zenkaku", pair.Value);
                     }
 
                 }
-                return replaceNameValue2;
+                return zenkakuNameValue;
             }
             else
             {
@@ -384,7 +384,7 @@ namespace gamelist
                 extension = extNode.InnerText;
                 foreach (XmlNode xmlNode in doc.GetElementsByTagName("game"))
                 {
-                    Dictionary<String, String> elementts = new Dictionary<string, string>();
+                    Dictionary<String, String> elements = new Dictionary<string, string>();
 
                     string files = "";
 
@@ -396,20 +396,20 @@ namespace gamelist
                         }
                         else if (childNode.Name == "title")
                         {
-                            elementts.Add(childNode.Name, childNode.InnerText);
+                            elements.Add(childNode.Name, childNode.InnerText);
                             // A full-width copy of the title is stored beside it under
                             // title_zenkaku for callers that ask for wide characters.
-                            elementts.Add("title_zenkaku", Strings.StrConv(childNode.InnerText, VbStrConv.Wide, 0));
+                            elements.Add("title_zenkaku", Strings.StrConv(childNode.InnerText, VbStrConv.Wide, 0));
                         }
                         else
                         {
-                            elementts.Add(childNode.Name, childNode.InnerText);
+                            elements.Add(childNode.Name, childNode.InnerText);
                         }
                     }
 
                     // Two games with the same files value, or a game with two children of one
                     // name, throw and abort the whole read.
-                    gameinfo_map.Add(files, elementts);
+                    gameinfo_map.Add(files, elements);
                 }
             }
             catch (Exception)
